@@ -1,0 +1,75 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Xml;
+using Aspose.Slides;
+using Aspose.Slides.SmartArt;
+using Xunit;
+
+namespace AsposeHoster.Tests
+{
+    public class SmartArtExporterTests
+    {
+        /// <summary>
+        /// Builds a one-slide file with the diagram, exports it the way Program does and returns
+        /// the XML's root.
+        /// </summary>
+        static XmlElement Export(string szLayoutId, out string szFolder, params (int Level, int Shapes)[] nodes)
+        {
+            szFolder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString()) + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(szFolder);
+            string szPath = szFolder + "in.pptx";
+            using (PptxBuilder builder = new PptxBuilder(szPath))
+                builder.AddSmartArt(builder.AddSlide(), szLayoutId, nodes);
+
+            SmartArt smartArt = new Presentation(szPath).Slides[0].Shapes.OfType<SmartArt>().Single();
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml(new SmartArtExporter(smartArt, szFolder).ExportSmartArt());
+            return doc.DocumentElement;
+        }
+
+        static int Val(XmlNode node, string szName)
+        {
+            return int.Parse(node[szName].GetAttribute("val"));
+        }
+
+        [Fact]
+        public void ExportSmartArt_WritesFullRenderThenOneCroppedPiecePerShape()
+        {
+            XmlElement root = Export(PptxBuilder.SmartArtDefaultLayout, out string szFolder, (0, 1), (0, 1), (0, 1));
+
+            XmlElement full = (XmlElement)root.FirstChild;
+            Assert.Equal("Image", full.Name);
+            Assert.Equal("1", full["hasText"].GetAttribute("val"));
+            // The frame sits at (10, 20) and its squares at (5, 5), (20, 5) and (35, 5), rendered at twice the size.
+            Assert.Equal(new[] { 30, 50, 80, 20 }, new[] { Val(full, "left"), Val(full, "top"), Val(full, "width"), Val(full, "height") });
+
+            XmlElement[] pieces = root.ChildNodes.Cast<XmlElement>().Skip(1).ToArray();
+            Assert.Equal(3, pieces.Length);
+            for (int i = 0; i < pieces.Length; i++)
+            {
+                Assert.Equal("SmartArtElem", pieces[i].Name);
+                Assert.Equal(30 + i * 30, Val(pieces[i], "left"));
+                XmlElement image = pieces[i]["Image"];
+                Assert.Equal("0", image["hasText"].GetAttribute("val"));
+                string szFile = image["filename"].GetAttribute("val");
+                Assert.StartsWith(szFolder, szFile);
+                using (Bitmap png = new Bitmap(szFile))
+                    Assert.Equal(new Size(Val(pieces[i], "width"), Val(pieces[i], "height")), png.Size);
+                Assert.Equal(20, Val(image, "width"));
+            }
+            Assert.True(File.Exists(full["filename"].GetAttribute("val")));
+        }
+
+        [Fact]
+        public void ExportSmartArt_UnnamedLayoutIsCustomAndExportsEveryNodesShapes()
+        {
+            XmlElement root = Export("urn:example.com/layout/own", out _, (0, 1), (1, 2), (0, 1));
+
+            Assert.Equal(new[] { "Image", "SmartArtElem", "SmartArtElem", "SmartArtElem", "SmartArtElem" },
+                root.ChildNodes.Cast<XmlElement>().Select(e => e.Name));
+            Assert.Equal(new[] { 30, 60, 90, 120 }, root.ChildNodes.Cast<XmlElement>().Skip(1).Select(e => Val(e, "left")));
+        }
+    }
+}
