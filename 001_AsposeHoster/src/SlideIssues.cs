@@ -121,13 +121,13 @@ namespace AsposeHoster
             m_Presentation = presentation;
             slideIssues = new Dictionary<SlideIssue, List<int>>();
             unsupportedAnimations = PptKnownIssuesUtils.UnsupportedAnimations;
-            // The custom font and GIF validators are not in this list, so those issues are never
-            // recorded by AddIssuesTagToEachSlide even though the checks exist.
             issueValidators = new List<ISlideIssueValidator>
             {
+                new CustomFontIssueValidator(),
                 new AutoStartAnimationValidator(),
                 new UnsupportedAnimationValidator(),
                 new SlideTransitionsValidator(),
+                new GifImagesValidator(),
                 new MP4VideosValidator(),
                 new ConvertedImageFormatsValidator()
             };

@@ -56,5 +56,22 @@ namespace AsposeHoster.Tests
             Assert.Equal(new[] { 4 }, issues["hasConvertedImageFormats"]);
             Assert.Equal(5, issues.Count);
         }
+
+        [Fact]
+        public void AddIssuesTagToEachSlide_ListsGifsAndFontsNeitherInstalledNorEmbedded()
+        {
+            Dictionary<string, int[]> issues = TagIssues(builder =>
+            {
+                builder.AddPicture(builder.AddSlide(), "image/gif");
+                builder.AddText(builder.AddSlide(), "NoSuchFont Xyz");
+                builder.AddText(builder.AddSlide(), "DejaVu Sans");
+                builder.EmbedFont("Embedded Only Font");
+                builder.AddText(builder.AddSlide(), "Embedded Only Font");
+            });
+
+            Assert.Equal(new[] { 1 }, issues["hasGifImages"]);
+            Assert.Equal(new[] { 2 }, issues["hasCustomFontButNotEmbedded"]);
+            Assert.Equal(2, issues.Count);
+        }
     }
 }
