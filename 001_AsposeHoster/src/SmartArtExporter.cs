@@ -129,7 +129,8 @@ namespace AsposeHoster
             // The rectangle is the cropped area within the rendered bitmap, so its numbers are in
             // the factor-2 render's pixels. bAllowBlankImage is passed straight to the crop, which
             // decides how a fully transparent render is treated.
-            Rectangle imageRect = ImageUtils.CropTransparency(ExporterUtils.ToBitmap(curShape, 2), out outBmp, bAllowBlankImage);
+            Bitmap shapeBmp = ExporterUtils.ToBitmap(curShape, 2);
+            Rectangle imageRect = ImageUtils.CropTransparency(shapeBmp, out outBmp, bAllowBlankImage);
 
             // Every call gets a new braced GUID, so ids never repeat, even when the same bitmap is
             // exported twice.
@@ -141,6 +142,8 @@ namespace AsposeHoster
             // only the path goes into the XML.
             string opFileName = ExporterUtils.getNewPath(m_szOutFolder, out fileGuid);
             outBmp.Save(opFileName);
+            outBmp.Dispose();
+            shapeBmp.Dispose();
 
             entryNode.AppendChild( createImageNode(opFileName, imageRect, false) );
 
@@ -231,7 +234,9 @@ namespace AsposeHoster
             Bitmap firstNode = null;
             // The full render is kept in firstNode until the end. The rectangle is taken before
             // any piece is cut.
-            Rectangle imageRect = ImageUtils.CropTransparency(ExporterUtils.ToBitmap(m_smartArt, 2), out firstNode);
+            Bitmap fullBmp = ExporterUtils.ToBitmap(m_smartArt, 2);
+            Rectangle imageRect = ImageUtils.CropTransparency(fullBmp, out firstNode);
+            fullBmp.Dispose();
 
             // The full-diagram Image is appended before any piece, so it is always the first child
             // of the root and the only one with hasText set to 1.
@@ -640,11 +645,13 @@ namespace AsposeHoster
                 Graphics fnGr = Graphics.FromImage( firstNode );
                 fnGr.Clear( Color.Transparent );
                 fnGr.Flush();
+                fnGr.Dispose();
             }
 
             // Saved explicitly as PNG after clearing, so the file on disk matches the final state
             // of firstNode.
             firstNode.Save( opFileName, ImageFormat.Png );
+            firstNode.Dispose();
 
             return m_doc.OuterXml;
         }
@@ -758,7 +765,8 @@ namespace AsposeHoster
             }
 
             foreach (var curNode in arrXmlNodes)
-                m_rootNode.AppendChild(curNode);
+                if (curNode != null)
+                    m_rootNode.AppendChild(curNode);
         }
 
         /// <summary>
@@ -801,7 +809,8 @@ namespace AsposeHoster
             }
 
             foreach (var curNode in arrXmlNodes)
-                m_rootNode.AppendChild(curNode);
+                if (curNode != null)
+                    m_rootNode.AppendChild(curNode);
         }
 
         /// <summary>
@@ -838,7 +847,8 @@ namespace AsposeHoster
             }
 
             foreach (var curNode in arrXmlNodes)
-                m_rootNode.AppendChild(curNode);
+                if (curNode != null)
+                    m_rootNode.AppendChild(curNode);
         }
 
         /// <summary>
@@ -886,7 +896,8 @@ namespace AsposeHoster
             }
 
             foreach (var curNode in arrXmlNodes)
-                m_rootNode.AppendChild(curNode);
+                if (curNode != null)
+                    m_rootNode.AppendChild(curNode);
         }
 
         /// <summary>
@@ -1338,8 +1349,9 @@ namespace AsposeHoster
         }
 
         /// <summary>
-        /// Entries are filled in order: for each node its first exportable child shape, then its
-        /// exportable own shapes. Failed shapes leave no gap, so later entries move forward.
+        /// Node i fills slot 3i with its first exportable child shape, then slots 3i+1 on with its
+        /// own shapes. A missing child or a failed shape leaves its slot empty, and empty slots are
+        /// skipped.
         /// </summary>
         private void ExportAlternatingFlow()
         {
@@ -1349,6 +1361,7 @@ namespace AsposeHoster
 
             foreach (var curNode in m_smartArt.Nodes)
             {
+                i = curNode.Position * 3;
                 int nOutPosition = -1;
                 foreach (var curSN in m_smartArt.AllNodes)
                 {
@@ -1362,7 +1375,7 @@ namespace AsposeHoster
                             try
                             {
                                 var node = createSmartArtElemNodeForShape(curShape);
-                                entries[i++] = node;
+                                entries[i] = node;
                                 break;
                             }
                             catch { }
@@ -1373,10 +1386,11 @@ namespace AsposeHoster
 
                 foreach( var curShape in curNode.Shapes )
                 {
+                    i++;
                     try
                     {
                         var node = createSmartArtElemNodeForShape(curShape);
-                        entries[i++] = node;
+                        entries[i] = node;
                     }
                     catch { }
                 }
@@ -1393,7 +1407,8 @@ namespace AsposeHoster
             }
 
             foreach (var curNode in entries)
-                m_rootNode.AppendChild( curNode );
+                if (curNode != null)
+                    m_rootNode.AppendChild( curNode );
         }
 
         /// <summary>
@@ -1505,8 +1520,8 @@ namespace AsposeHoster
         }
 
         /// <summary>
-        /// A node with one shape gives its child first, then that shape. Otherwise it gives
-        /// Shapes[0] and Shapes[2].
+        /// A node with one shape gives its child first (when it has one), then that shape.
+        /// Otherwise it gives Shapes[0] and Shapes[2].
         /// </summary>
         private void ExportProcessArrows()
         {
@@ -1514,7 +1529,8 @@ namespace AsposeHoster
             {
                 if (curNode.Shapes.Count == 1)
                 {
-                    m_rootNode.AppendChild(CreateSmartArtElemNodeForSubShape(curNode.Position));
+                    var subNode = CreateSmartArtElemNodeForSubShape(curNode.Position);
+                    if (subNode != null) m_rootNode.AppendChild(subNode);
                     m_rootNode.AppendChild(createSmartArtElemNodeForShape(curNode.Shapes[0]));
                 }
                 else

@@ -14,7 +14,8 @@ namespace AsposeHoster.Tests
     /// </summary>
     class PptxBuilder : IDisposable
     {
-        public const string SmartArtDefaultLayout = "urn:microsoft.com/office/officeart/2005/8/layout/default";
+        public const string LayoutPrefix = "urn:microsoft.com/office/officeart/2005/8/layout/";
+        public const string SmartArtDefaultLayout = LayoutPrefix + "default";
         const string Ns = "xmlns:p=\"http://schemas.openxmlformats.org/presentationml/2006/main\" " +
             "xmlns:a=\"http://schemas.openxmlformats.org/drawingml/2006/main\" " +
             "xmlns:r=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships\" " +

@@ -71,5 +71,26 @@ namespace AsposeHoster.Tests
                 root.ChildNodes.Cast<XmlElement>().Select(e => e.Name));
             Assert.Equal(new[] { 30, 60, 90, 120 }, root.ChildNodes.Cast<XmlElement>().Skip(1).Select(e => Val(e, "left")));
         }
+
+        static int[] PieceLefts(string szLayout, params (int Level, int Shapes)[] nodes)
+        {
+            return Export(PptxBuilder.LayoutPrefix + szLayout, out _, nodes).ChildNodes.Cast<XmlElement>().Skip(1).Select(e => Val(e, "left")).ToArray();
+        }
+
+        [Fact]
+        public void ExportSmartArt_TopNodeWithoutChildLeavesNoEmptyPiece()
+        {
+            // Squares sit at lefts 30, 60, 90, ... in AllNodes order; the last top node has no child.
+            Assert.Equal(new[] { 30, 60, 90 }, PieceLefts("hList1", (0, 1), (1, 1), (0, 1)));
+            Assert.Equal(new[] { 60, 30, 90 }, PieceLefts("hProcess6", (0, 1), (1, 1), (0, 1)));
+            Assert.Equal(new[] { 60, 90, 30, 150, 120 }, PieceLefts("hList2", (0, 2), (1, 1), (0, 2)));
+        }
+
+        [Fact]
+        public void ExportSmartArt_AlternatingFlowSwapsEachNodesOwnShapesAfterItsChild()
+        {
+            // Node 0: shapes 30, 60 and child 90; node 1: shapes 120, 150 and no child; node 2: shape 180 and child 210.
+            Assert.Equal(new[] { 90, 60, 30, 150, 120, 210, 180 }, PieceLefts("hProcess4", (0, 2), (1, 1), (0, 2), (0, 1), (1, 1)));
+        }
     }
 }
