@@ -129,7 +129,7 @@ namespace AsposeHoster
             // The rectangle is the cropped area within the rendered bitmap, so its numbers are in
             // the factor-2 render's pixels. bAllowBlankImage is passed straight to the crop, which
             // decides how a fully transparent render is treated.
-            Bitmap shapeBmp = ExporterUtils.ToBitmap(curShape, 2);
+            Bitmap shapeBmp = ExporterUtils.ToBitmap(curShape, ExporterUtils.nScaleFactor);
             Rectangle imageRect = ImageUtils.CropTransparency(shapeBmp, out outBmp, bAllowBlankImage);
 
             // Every call gets a new braced GUID, so ids never repeat, even when the same bitmap is
@@ -177,7 +177,6 @@ namespace AsposeHoster
         /// </summary>
         private XmlNode CreateSmartArtElemNodeForSubShape( int nPosition, int nTargetLevel = 1, bool bAllowBlankImage = false )
         {
-            XmlNode ret;
             // The counter starts at -1 and goes up on every level-0 node, so the first top-level
             // node is position 0. The walk relies on AllNodes listing each child after its parent
             // and before the next top-level node. Example: levels [0,1,0,1] with nPosition 1 match
@@ -192,10 +191,7 @@ namespace AsposeHoster
                 if (nOutPosition > nPosition)
                     break;
                 if (curNode.Level == nTargetLevel && nOutPosition == nPosition)
-                {
-                    ret = createSmartArtElemNodeForShape(curNode.Shapes[0], bAllowBlankImage);
-                    return ret;
-                }
+                    return createSmartArtElemNodeForShape(curNode.Shapes[0], bAllowBlankImage);
             }
             return null;
         }
@@ -234,7 +230,7 @@ namespace AsposeHoster
             Bitmap firstNode = null;
             // The full render is kept in firstNode until the end. The rectangle is taken before
             // any piece is cut.
-            Bitmap fullBmp = ExporterUtils.ToBitmap(m_smartArt, 2);
+            Bitmap fullBmp = ExporterUtils.ToBitmap(m_smartArt, ExporterUtils.nScaleFactor);
             Rectangle imageRect = ImageUtils.CropTransparency(fullBmp, out firstNode);
             fullBmp.Dispose();
 
@@ -671,8 +667,7 @@ namespace AsposeHoster
 
                 foreach (var curShape in curNode.Shapes)
                 {
-                    XmlNode entryNode = createSmartArtElemNodeForShape(curShape);
-                    m_rootNode.AppendChild(entryNode);
+                    m_rootNode.AppendChild(createSmartArtElemNodeForShape(curShape));
                 }
             }
         }
@@ -841,8 +836,7 @@ namespace AsposeHoster
             {
                 if (arrXmlNodes[i] == null)
                 {
-                    int j1 = i / 3;
-                    arrXmlNodes[i] = CreateSmartArtElemNodeForSubShape(j1);
+                    arrXmlNodes[i] = CreateSmartArtElemNodeForSubShape(i / 3);
                 }
             }
 
@@ -881,12 +875,11 @@ namespace AsposeHoster
             {
                 if (arrXmlNodes[i] == null)
                 {
-                    int j1 = i / 3;
                     int nOutPosition = -1;
                     foreach (var curNode in m_smartArt.AllNodes)
                     {
                         nOutPosition += curNode.Level == 0 ? 1 : 0;
-                        if (curNode.Level == 1 && nOutPosition == j1)
+                        if (curNode.Level == 1 && nOutPosition == i / 3)
                         {
                             arrXmlNodes[i] = createSmartArtElemNodeForShape(curNode.Shapes[0]);
                             break;
@@ -906,7 +899,6 @@ namespace AsposeHoster
         /// </summary>
         private void ExportStackedList()
         {
-            int nPos = 0;
             foreach (var curNode in m_smartArt.Nodes)
             {
                 if( curNode.Shapes.Count == 1 )
@@ -931,7 +923,6 @@ namespace AsposeHoster
                     m_rootNode.AppendChild(createSmartArtElemNodeForShape(curNode.Shapes[0]));
                     m_rootNode.AppendChild(createSmartArtElemNodeForShape(curNode.Shapes[2]));
                 }
-                nPos++;
             }
         }
 
@@ -1013,11 +1004,11 @@ namespace AsposeHoster
             List<Bitmap> nodeImages = new List<Bitmap>();
             foreach( var curNode in m_smartArt.Nodes )
             {
-                nodeImages.Add(ExporterUtils.ToBitmap(curNode.Shapes[0], 2));
-                nodeImages.Add(ExporterUtils.ToBitmap(curNode.Shapes[2], 2));
+                nodeImages.Add(ExporterUtils.ToBitmap(curNode.Shapes[0], ExporterUtils.nScaleFactor));
+                nodeImages.Add(ExporterUtils.ToBitmap(curNode.Shapes[2], ExporterUtils.nScaleFactor));
             }
 
-            Bitmap all = ExporterUtils.ToBitmap(m_smartArt, 2);
+            Bitmap all = ExporterUtils.ToBitmap(m_smartArt, ExporterUtils.nScaleFactor);
             ImageUtils.RemoveImages( all, nodeImages );
 
             m_rootNode.AppendChild( createSmartArtElemNodeForBitmap( all ) );
@@ -1043,11 +1034,11 @@ namespace AsposeHoster
             List<Bitmap> nodeImages = new List<Bitmap>();
             foreach (var curNode in m_smartArt.Nodes)
             {
-                nodeImages.Add(ExporterUtils.ToBitmap(curNode.Shapes[0], 2));
-                nodeImages.Add(ExporterUtils.ToBitmap(curNode.Shapes[3], 2));
+                nodeImages.Add(ExporterUtils.ToBitmap(curNode.Shapes[0], ExporterUtils.nScaleFactor));
+                nodeImages.Add(ExporterUtils.ToBitmap(curNode.Shapes[3], ExporterUtils.nScaleFactor));
             }
 
-            Bitmap all = ExporterUtils.ToBitmap(m_smartArt, 2);
+            Bitmap all = ExporterUtils.ToBitmap(m_smartArt, ExporterUtils.nScaleFactor);
             ImageUtils.RemoveImages(all, nodeImages);
 
             m_rootNode.AppendChild(createSmartArtElemNodeForBitmap(all));
@@ -1222,10 +1213,10 @@ namespace AsposeHoster
             foreach( var curNode in m_smartArt.Nodes)
             {
                 foreach( var curShape in curNode.Shapes )
-                    levelImages.Add(ExporterUtils.ToBitmap(curShape, 2));
+                    levelImages.Add(ExporterUtils.ToBitmap(curShape, ExporterUtils.nScaleFactor));
             }
 
-            Bitmap all = ExporterUtils.ToBitmap(m_smartArt, 2);
+            Bitmap all = ExporterUtils.ToBitmap(m_smartArt, ExporterUtils.nScaleFactor);
             ImageUtils.RemoveImages( all, levelImages );
 
             m_rootNode.AppendChild(createSmartArtElemNodeForBitmap(all));
@@ -1374,8 +1365,7 @@ namespace AsposeHoster
                         {
                             try
                             {
-                                var node = createSmartArtElemNodeForShape(curShape);
-                                entries[i] = node;
+                                entries[i] = createSmartArtElemNodeForShape(curShape);
                                 break;
                             }
                             catch { }
@@ -1389,8 +1379,7 @@ namespace AsposeHoster
                     i++;
                     try
                     {
-                        var node = createSmartArtElemNodeForShape(curShape);
-                        entries[i] = node;
+                        entries[i] = createSmartArtElemNodeForShape(curShape);
                     }
                     catch { }
                 }
@@ -1424,13 +1413,13 @@ namespace AsposeHoster
                 {
                     try
                     {
-                        levelImages.Add(ExporterUtils.ToBitmap(curShape, 2));
+                        levelImages.Add(ExporterUtils.ToBitmap(curShape, ExporterUtils.nScaleFactor));
                     }
                     catch { }
                 }
             }
 
-            Bitmap all = ExporterUtils.ToBitmap(m_smartArt, 2);
+            Bitmap all = ExporterUtils.ToBitmap(m_smartArt, ExporterUtils.nScaleFactor);
             ImageUtils.RemoveImages(all, levelImages);
 
             m_rootNode.AppendChild(createSmartArtElemNodeForBitmap(all));
@@ -1470,7 +1459,7 @@ namespace AsposeHoster
                 {
                     try
                     {
-                        levelImages.Add(ExporterUtils.ToBitmap(curShape, 2));
+                        levelImages.Add(ExporterUtils.ToBitmap(curShape, ExporterUtils.nScaleFactor));
                     }
                     catch { }
                 }
@@ -1486,7 +1475,7 @@ namespace AsposeHoster
                         {
                             try
                             {
-                                levelImages.Add(ExporterUtils.ToBitmap(curShape, 2));
+                                levelImages.Add(ExporterUtils.ToBitmap(curShape, ExporterUtils.nScaleFactor));
                                 break;
                             }
                             catch { }
@@ -1495,7 +1484,7 @@ namespace AsposeHoster
                     }
                 }
             }
-            Bitmap all = ExporterUtils.ToBitmap(m_smartArt, 2);
+            Bitmap all = ExporterUtils.ToBitmap(m_smartArt, ExporterUtils.nScaleFactor);
             ImageUtils.RemoveImages(all, levelImages);
 
             m_rootNode.AppendChild(createSmartArtElemNodeForBitmap(all));
@@ -1590,13 +1579,13 @@ namespace AsposeHoster
                 {
                     try
                     {
-                        levelImages.Add(ExporterUtils.ToBitmap(curShape, 2));
+                        levelImages.Add(ExporterUtils.ToBitmap(curShape, ExporterUtils.nScaleFactor));
                     }
                     catch { }
                 }
             }
 
-            Bitmap all = ExporterUtils.ToBitmap(m_smartArt, 2);
+            Bitmap all = ExporterUtils.ToBitmap(m_smartArt, ExporterUtils.nScaleFactor);
             ImageUtils.RemoveImages(all, levelImages);
 
             m_rootNode.AppendChild(createSmartArtElemNodeForBitmap(all));
@@ -1688,13 +1677,13 @@ namespace AsposeHoster
                     {
                         try
                         {
-                            levelImages.Add(ExporterUtils.ToBitmap(curShape, 2));
+                            levelImages.Add(ExporterUtils.ToBitmap(curShape, ExporterUtils.nScaleFactor));
                         }
                         catch { }
                     }
                 }
 
-                Bitmap all = ExporterUtils.ToBitmap(m_smartArt, 2);
+                Bitmap all = ExporterUtils.ToBitmap(m_smartArt, ExporterUtils.nScaleFactor);
                 ImageUtils.RemoveImages(all, levelImages);
 
                 m_rootNode.AppendChild(createSmartArtElemNodeForBitmap(all));
@@ -1802,10 +1791,8 @@ namespace AsposeHoster
         {
             foreach (var curSN in m_smartArt.AllNodes)
             {
-                {
-                    foreach( var curShape in curSN.Shapes )
+                foreach( var curShape in curSN.Shapes )
                     m_rootNode.AppendChild(createSmartArtElemNodeForShape(curShape, true));
-                }
             }
         }
 
@@ -1895,7 +1882,7 @@ namespace AsposeHoster
             List<Bitmap> nodeImages = new List<Bitmap>();
             foreach (var curNode in m_smartArt.Nodes)
             {
-                nodeImages.Add(ExporterUtils.ToBitmap(curNode.Shapes[0], 2));
+                nodeImages.Add(ExporterUtils.ToBitmap(curNode.Shapes[0], ExporterUtils.nScaleFactor));
                 int nOutPosition = -1;
                 foreach (var curSN in m_smartArt.AllNodes)
                 {
@@ -1904,25 +1891,23 @@ namespace AsposeHoster
                         break;
                     if (curSN.Level == 1 && nOutPosition == curNode.Position)
                     {
-                        nodeImages.Add(ExporterUtils.ToBitmap(curSN.Shapes[0], 2));
+                        nodeImages.Add(ExporterUtils.ToBitmap(curSN.Shapes[0], ExporterUtils.nScaleFactor));
                         break;
                     }
                 }
-                nodeImages.Add(ExporterUtils.ToBitmap(curNode.Shapes[1], 2));
+                nodeImages.Add(ExporterUtils.ToBitmap(curNode.Shapes[1], ExporterUtils.nScaleFactor));
             }
 
+            if (nBlankImgCounter > 0)
             {
-                if (nBlankImgCounter > 0)
-                {
-                    Bitmap all = ExporterUtils.ToBitmap(m_smartArt, 2);
-                    ImageUtils.RemoveImages(all, nodeImages);
+                Bitmap all = ExporterUtils.ToBitmap(m_smartArt, ExporterUtils.nScaleFactor);
+                ImageUtils.RemoveImages(all, nodeImages);
 
-                    for (int i = 0; i < nBlankImgCounter; i++)
-                        m_rootNode.AppendChild(createSmartArtElemNodeForBitmap(all));
-                }
-                foreach (var curShape in nodeImages)
-                    m_rootNode.AppendChild(createSmartArtElemNodeForBitmap(curShape));
+                for (int i = 0; i < nBlankImgCounter; i++)
+                    m_rootNode.AppendChild(createSmartArtElemNodeForBitmap(all));
             }
+            foreach (var curShape in nodeImages)
+                m_rootNode.AppendChild(createSmartArtElemNodeForBitmap(curShape));
         }
 
         private void ExportUpwardArrow()
@@ -1933,11 +1918,11 @@ namespace AsposeHoster
             {
                 foreach( var curShape in curNode.Shapes )
                 {
-                    nodeImages.Add( ExporterUtils.ToBitmap( curShape, 2 ) );
+                    nodeImages.Add( ExporterUtils.ToBitmap( curShape, ExporterUtils.nScaleFactor ) );
                 }
             }
 
-            Bitmap all = ExporterUtils.ToBitmap(m_smartArt, 2);
+            Bitmap all = ExporterUtils.ToBitmap(m_smartArt, ExporterUtils.nScaleFactor);
             ImageUtils.RemoveImages(all, nodeImages);
             m_rootNode.AppendChild(createSmartArtElemNodeForBitmap(all));
 
@@ -1957,15 +1942,15 @@ namespace AsposeHoster
 
             for (int i = 1; i < m_smartArt.Nodes.Count - 1; i++)
             {
-                nodeImages.Add(ExporterUtils.ToBitmap(m_smartArt.Nodes[i].Shapes[1], 2));
+                nodeImages.Add(ExporterUtils.ToBitmap(m_smartArt.Nodes[i].Shapes[1], ExporterUtils.nScaleFactor));
             }
 
             foreach (var curNode in m_smartArt.Nodes)
             {
-                nodeImages.Add(ExporterUtils.ToBitmap(curNode.Shapes[0], 2));
+                nodeImages.Add(ExporterUtils.ToBitmap(curNode.Shapes[0], ExporterUtils.nScaleFactor));
             }
 
-            Bitmap all = ExporterUtils.ToBitmap(m_smartArt, 2);
+            Bitmap all = ExporterUtils.ToBitmap(m_smartArt, ExporterUtils.nScaleFactor);
             ImageUtils.RemoveImages(all, nodeImages);
             m_rootNode.AppendChild(createSmartArtElemNodeForBitmap(all));
 
@@ -2031,11 +2016,11 @@ namespace AsposeHoster
             {
                 foreach( var curShape in curNode.Shapes )
                 {
-                    nodeImages.Add(ExporterUtils.ToBitmap(curShape, 2));
+                    nodeImages.Add(ExporterUtils.ToBitmap(curShape, ExporterUtils.nScaleFactor));
                 }
             }
 
-            Bitmap all = ExporterUtils.ToBitmap(m_smartArt, 2);
+            Bitmap all = ExporterUtils.ToBitmap(m_smartArt, ExporterUtils.nScaleFactor);
             ImageUtils.RemoveImages(all, nodeImages);
             m_rootNode.AppendChild(createSmartArtElemNodeForBitmap(all));
 
@@ -2056,10 +2041,10 @@ namespace AsposeHoster
             foreach (var curNode in m_smartArt.Nodes)
             {
                 foreach( var curShape in curNode.Shapes )
-                    nodeImages.Add(ExporterUtils.ToBitmap(curShape, 2));
+                    nodeImages.Add(ExporterUtils.ToBitmap(curShape, ExporterUtils.nScaleFactor));
             }
 
-            Bitmap all = ExporterUtils.ToBitmap(m_smartArt, 2);
+            Bitmap all = ExporterUtils.ToBitmap(m_smartArt, ExporterUtils.nScaleFactor);
             ImageUtils.RemoveImages(all, nodeImages);
             m_rootNode.AppendChild(createSmartArtElemNodeForBitmap(all));
 
@@ -2170,14 +2155,14 @@ namespace AsposeHoster
             if( nPosition == 1 )
             {
                 if (addShape != null)
-                    nodeImages.Add(ExporterUtils.ToBitmap(m_smartArt.Nodes[nPosition].Shapes[2], 2));
-                nodeImages.Add(ExporterUtils.ToBitmap(m_smartArt.Nodes[nPosition].Shapes[0], 2));
+                    nodeImages.Add(ExporterUtils.ToBitmap(m_smartArt.Nodes[nPosition].Shapes[2], ExporterUtils.nScaleFactor));
+                nodeImages.Add(ExporterUtils.ToBitmap(m_smartArt.Nodes[nPosition].Shapes[0], ExporterUtils.nScaleFactor));
             }
             else
             {
-                nodeImages.Add(ExporterUtils.ToBitmap(m_smartArt.Nodes[nPosition].Shapes[0], 2));
+                nodeImages.Add(ExporterUtils.ToBitmap(m_smartArt.Nodes[nPosition].Shapes[0], ExporterUtils.nScaleFactor));
                 if (addShape != null)
-                    nodeImages.Add(ExporterUtils.ToBitmap(m_smartArt.Nodes[nPosition].Shapes[2], 2));
+                    nodeImages.Add(ExporterUtils.ToBitmap(m_smartArt.Nodes[nPosition].Shapes[2], ExporterUtils.nScaleFactor));
             }
         }
 
@@ -2190,14 +2175,14 @@ namespace AsposeHoster
             ISmartArtShape addShape = GetSubShape(nPosition);
             if ( addShape != null )
             {
-                nodeImages.Add(ExporterUtils.ToBitmap(m_smartArt.Nodes[nPosition].Shapes[3], 2));
-                nodeImages.Add(ExporterUtils.ToBitmap(m_smartArt.Nodes[nPosition].Shapes[1], 2));
-                nodeImages.Add(ExporterUtils.ToBitmap(addShape, 2));
+                nodeImages.Add(ExporterUtils.ToBitmap(m_smartArt.Nodes[nPosition].Shapes[3], ExporterUtils.nScaleFactor));
+                nodeImages.Add(ExporterUtils.ToBitmap(m_smartArt.Nodes[nPosition].Shapes[1], ExporterUtils.nScaleFactor));
+                nodeImages.Add(ExporterUtils.ToBitmap(addShape, ExporterUtils.nScaleFactor));
             }
             else
             {
-                nodeImages.Add(ExporterUtils.ToBitmap(m_smartArt.Nodes[nPosition].Shapes[4], 2));
-                nodeImages.Add(ExporterUtils.ToBitmap(m_smartArt.Nodes[nPosition].Shapes[1], 2));
+                nodeImages.Add(ExporterUtils.ToBitmap(m_smartArt.Nodes[nPosition].Shapes[4], ExporterUtils.nScaleFactor));
+                nodeImages.Add(ExporterUtils.ToBitmap(m_smartArt.Nodes[nPosition].Shapes[1], ExporterUtils.nScaleFactor));
                 nodeImages.Add(ImageUtils.GetBlankImage(100, 100));
             }
         }
@@ -2488,7 +2473,7 @@ namespace AsposeHoster
             {
                 if (curNode.Level > 0)
                 {
-                    nodeImages.Add(ExporterUtils.ToBitmap(curNode.Shapes[0], 2));
+                    nodeImages.Add(ExporterUtils.ToBitmap(curNode.Shapes[0], ExporterUtils.nScaleFactor));
                 }
             }
             nodeImages.Reverse();
@@ -2625,8 +2610,7 @@ namespace AsposeHoster
         /// </summary>
         private void ExportRadialCycle()
         {
-            int nLen = m_smartArt.AllNodes.Count;
-            for (int i = nLen - 1; i >= 0; i--)
+            for (int i = m_smartArt.AllNodes.Count - 1; i >= 0; i--)
             {
                 var curNode = m_smartArt.AllNodes[i];
                 if (curNode.Level != 1)
@@ -2725,22 +2709,22 @@ namespace AsposeHoster
             List<Bitmap> levelImages = new List<Bitmap>();
             try
             {
-                levelImages.Add(ExporterUtils.ToBitmap(GetSubShape(2, 1), 2));
+                levelImages.Add(ExporterUtils.ToBitmap(GetSubShape(2, 1), ExporterUtils.nScaleFactor));
             }
             catch { }
             try
             {
-                levelImages.Add(ExporterUtils.ToBitmap(GetSubShape(3, 1), 2));
+                levelImages.Add(ExporterUtils.ToBitmap(GetSubShape(3, 1), ExporterUtils.nScaleFactor));
             }
             catch { }
             try
             {
-                levelImages.Add(ExporterUtils.ToBitmap(GetSubShape(1, 1), 2));
+                levelImages.Add(ExporterUtils.ToBitmap(GetSubShape(1, 1), ExporterUtils.nScaleFactor));
             }
             catch { }
             try
             {
-                levelImages.Add(ExporterUtils.ToBitmap(GetSubShape(0, 1), 2));
+                levelImages.Add(ExporterUtils.ToBitmap(GetSubShape(0, 1), ExporterUtils.nScaleFactor));
             }
             catch { }
             foreach (var curNode in m_smartArt.Nodes)
@@ -2749,7 +2733,7 @@ namespace AsposeHoster
                 {
                     try
                     {
-                        levelImages.Add(ExporterUtils.ToBitmap(curShape, 2));
+                        levelImages.Add(ExporterUtils.ToBitmap(curShape, ExporterUtils.nScaleFactor));
                     }
                     catch { }
                 }
@@ -2761,7 +2745,7 @@ namespace AsposeHoster
             }
 
             // The background is written twice, after all the pieces.
-            Bitmap all = ExporterUtils.ToBitmap(m_smartArt, 2);
+            Bitmap all = ExporterUtils.ToBitmap(m_smartArt, ExporterUtils.nScaleFactor);
             ImageUtils.RemoveImages(all, levelImages);
 
             m_rootNode.AppendChild(createSmartArtElemNodeForBitmap(all));
@@ -2800,7 +2784,7 @@ namespace AsposeHoster
                 {
                     try
                     {
-                        levelImages.Add(ExporterUtils.ToBitmap(curShape, 2));
+                        levelImages.Add(ExporterUtils.ToBitmap(curShape, ExporterUtils.nScaleFactor));
                     }
                     catch { }
                 }
@@ -2814,14 +2798,14 @@ namespace AsposeHoster
                     {
                         try
                         {
-                            levelImages.Add(ExporterUtils.ToBitmap(curShape, 2));
+                            levelImages.Add(ExporterUtils.ToBitmap(curShape, ExporterUtils.nScaleFactor));
                         }
                         catch { }
                     }
                 }
             }
 
-            Bitmap all = ExporterUtils.ToBitmap(m_smartArt, 2);
+            Bitmap all = ExporterUtils.ToBitmap(m_smartArt, ExporterUtils.nScaleFactor);
             ImageUtils.RemoveImages(all, levelImages);
 
             for( int i = 0; i < imgCount; i++)
@@ -2843,13 +2827,13 @@ namespace AsposeHoster
                 {
                     try
                     {
-                        levelImages.Add(ExporterUtils.ToBitmap(curShape, 2));
+                        levelImages.Add(ExporterUtils.ToBitmap(curShape, ExporterUtils.nScaleFactor));
                     }
                     catch { }
                 }
             }
 
-            Bitmap all = ExporterUtils.ToBitmap(m_smartArt, 2);
+            Bitmap all = ExporterUtils.ToBitmap(m_smartArt, ExporterUtils.nScaleFactor);
             ImageUtils.RemoveImages(all, levelImages);
 
             m_rootNode.AppendChild(createSmartArtElemNodeForBitmap(all));
@@ -2988,13 +2972,13 @@ namespace AsposeHoster
                 {
                     try
                     {
-                        levelImages.Add(ExporterUtils.ToBitmap(curShape, 2));
+                        levelImages.Add(ExporterUtils.ToBitmap(curShape, ExporterUtils.nScaleFactor));
                     }
                     catch { }
                 }
             }
 
-            Bitmap all = ExporterUtils.ToBitmap(m_smartArt, 2);
+            Bitmap all = ExporterUtils.ToBitmap(m_smartArt, ExporterUtils.nScaleFactor);
             ImageUtils.RemoveImages(all, levelImages);
 
             m_rootNode.AppendChild(createSmartArtElemNodeForBitmap(all));
@@ -3017,13 +3001,13 @@ namespace AsposeHoster
                 {
                     try
                     {
-                        levelImages.Add(ExporterUtils.ToBitmap(curShape, 2));
+                        levelImages.Add(ExporterUtils.ToBitmap(curShape, ExporterUtils.nScaleFactor));
                     }
                     catch { }
                 }
             }
 
-            Bitmap all = ExporterUtils.ToBitmap(m_smartArt, 2);
+            Bitmap all = ExporterUtils.ToBitmap(m_smartArt, ExporterUtils.nScaleFactor);
             ImageUtils.RemoveImages(all, levelImages);
 
             m_rootNode.AppendChild(createSmartArtElemNodeForBitmap(all));
@@ -3041,24 +3025,23 @@ namespace AsposeHoster
         /// </summary>
         private void ExportHalfCircleOrganizationChart()
         {
-            List<XmlNode> candidatesBmp = new List<XmlNode>();
+            List<XmlNode> candidateNodes = new List<XmlNode>();
             foreach (var curNode in m_smartArt.AllNodes)
             {
                 if (curNode.Level > 0)
                 {
-                    candidatesBmp.Add(createSmartArtElemNodeForShape(curNode.Shapes[0]));
+                    candidateNodes.Add(createSmartArtElemNodeForShape(curNode.Shapes[0]));
                 }
             }
-            candidatesBmp.Reverse();
-            foreach (var curNode in candidatesBmp)
+            candidateNodes.Reverse();
+            foreach (var curNode in candidateNodes)
             {
                 m_rootNode.AppendChild(curNode);
             }
 
             foreach (var curNode in m_smartArt.AllNodes)
             {
-                int nOffset = 0;
-                nOffset = curNode.Level > 0 ? 1 : 0;
+                int nOffset = curNode.Level > 0 ? 1 : 0;
                 m_rootNode.AppendChild(createSmartArtElemNodeForShape(curNode.Shapes[nOffset + 1]));
                 m_rootNode.AppendChild(createSmartArtElemNodeForShape(curNode.Shapes[nOffset + 2]));
                 m_rootNode.AppendChild(createSmartArtElemNodeForShape(curNode.Shapes[nOffset]));
@@ -3071,24 +3054,23 @@ namespace AsposeHoster
         /// </summary>
         private void ExportHierarchy()
         {
-            List<XmlNode> candidatesBmp = new List<XmlNode>();
+            List<XmlNode> candidateNodes = new List<XmlNode>();
             foreach (var curNode in m_smartArt.AllNodes)
             {
                 if (curNode.Level > 0)
                 {
-                    candidatesBmp.Add(createSmartArtElemNodeForShape(curNode.Shapes[0]));
+                    candidateNodes.Add(createSmartArtElemNodeForShape(curNode.Shapes[0]));
                 }
             }
-            candidatesBmp.Reverse();
-            foreach (var curNode in candidatesBmp)
+            candidateNodes.Reverse();
+            foreach (var curNode in candidateNodes)
             {
                 m_rootNode.AppendChild(curNode);
             }
 
             foreach (var curNode in m_smartArt.AllNodes)
             {
-                int nOffset = 0;
-                nOffset = curNode.Level > 0 ? 1 : 0;
+                int nOffset = curNode.Level > 0 ? 1 : 0;
                 m_rootNode.AppendChild(createSmartArtElemNodeForShape(curNode.Shapes[nOffset]));
                 m_rootNode.AppendChild(createSmartArtElemNodeForShape(curNode.Shapes[nOffset+1]));
             }
@@ -3182,14 +3164,14 @@ namespace AsposeHoster
                     {
                         try
                         {
-                            nodeImages.Add(ExporterUtils.ToBitmap(curShape, 2));
+                            nodeImages.Add(ExporterUtils.ToBitmap(curShape, ExporterUtils.nScaleFactor));
                         }
                         catch { }
                     }
                 }
             }
 
-            nodeImages.Add(ExporterUtils.ToBitmap(m_smartArt.Nodes[0].Shapes[0], 2));
+            nodeImages.Add(ExporterUtils.ToBitmap(m_smartArt.Nodes[0].Shapes[0], ExporterUtils.nScaleFactor));
 
             for ( int i = 0; i < nodeImages.Count - 1; i++)
             {
@@ -3205,7 +3187,7 @@ namespace AsposeHoster
             int nCount = 4 - (m_rootNode.ChildNodes.Count - 1);
             if (nCount > 0)
             {
-                Bitmap all = ExporterUtils.ToBitmap(m_smartArt, 2);
+                Bitmap all = ExporterUtils.ToBitmap(m_smartArt, ExporterUtils.nScaleFactor);
                 ImageUtils.RemoveImages(all, nodeImages);
 
                 for (int i = 0; i < nCount; i++)
@@ -3239,7 +3221,7 @@ namespace AsposeHoster
                 {
                     try
                     {
-                        nodeImages.Add(ExporterUtils.ToBitmap(curShape, 2));
+                        nodeImages.Add(ExporterUtils.ToBitmap(curShape, ExporterUtils.nScaleFactor));
                     }
                     catch { }
                 }
@@ -3266,7 +3248,7 @@ namespace AsposeHoster
             nCount -= m_smartArt.Nodes.Count;
             if (nCount > 0)
             {
-                Bitmap all = ExporterUtils.ToBitmap(m_smartArt, 2);
+                Bitmap all = ExporterUtils.ToBitmap(m_smartArt, ExporterUtils.nScaleFactor);
                 ImageUtils.RemoveImages(all, nodeImages);
 
                 for (int i = 0; i < nCount; i++)
@@ -3284,20 +3266,20 @@ namespace AsposeHoster
             List<Bitmap> nodeImages = new List<Bitmap>();
             for( int i = m_smartArt.Nodes.Count - 1; i >= 0; i-- )
             {
-                nodeImages.Add(ExporterUtils.ToBitmap(m_smartArt.Nodes[i].Shapes[0], 2));
+                nodeImages.Add(ExporterUtils.ToBitmap(m_smartArt.Nodes[i].Shapes[0], ExporterUtils.nScaleFactor));
             }
 
             for (int i = 0; i < m_smartArt.Nodes.Count; i++)
             {
-                nodeImages.Add(ExporterUtils.ToBitmap(m_smartArt.Nodes[i].Shapes[1], 2));
+                nodeImages.Add(ExporterUtils.ToBitmap(m_smartArt.Nodes[i].Shapes[1], ExporterUtils.nScaleFactor));
                 try
                 {
-                    nodeImages.Add(ExporterUtils.ToBitmap(GetSubShape(i, 1), 2));
+                    nodeImages.Add(ExporterUtils.ToBitmap(GetSubShape(i, 1), ExporterUtils.nScaleFactor));
                 }
                 catch { }
             }
 
-            Bitmap all = ExporterUtils.ToBitmap(m_smartArt, 2);
+            Bitmap all = ExporterUtils.ToBitmap(m_smartArt, ExporterUtils.nScaleFactor);
             ImageUtils.RemoveImages(all, nodeImages);
 
             for (int i = 0; i < m_smartArt.Nodes.Count; i++)
@@ -3307,8 +3289,7 @@ namespace AsposeHoster
             {
                 try
                 {
-                    var node = createSmartArtElemNodeForBitmap(nodeImages[i]);
-                    m_rootNode.AppendChild(node);
+                    m_rootNode.AppendChild(createSmartArtElemNodeForBitmap(nodeImages[i]));
                 }
                 catch { }
             }
@@ -3325,10 +3306,10 @@ namespace AsposeHoster
             {
                 foreach( var curShape in curNode.Shapes )
                 {
-                    nodeImages.Add( ExporterUtils.ToBitmap( curShape, 2 ) );
+                    nodeImages.Add( ExporterUtils.ToBitmap( curShape, ExporterUtils.nScaleFactor ) );
                 }
             }
-            Bitmap all = ExporterUtils.ToBitmap(m_smartArt, 2);
+            Bitmap all = ExporterUtils.ToBitmap(m_smartArt, ExporterUtils.nScaleFactor);
             ImageUtils.RemoveImages(all, nodeImages);
             m_rootNode.AppendChild(createSmartArtElemNodeForBitmap(all));
 
@@ -3352,24 +3333,23 @@ namespace AsposeHoster
         /// </summary>
         private void ExportOrganizationChart()
         {
-            List<XmlNode> candidatesBmp = new List<XmlNode>();
+            List<XmlNode> candidateNodes = new List<XmlNode>();
             foreach (var curNode in m_smartArt.AllNodes)
             {
                 if (curNode.Level > 0)
                 {
-                    candidatesBmp.Add(createSmartArtElemNodeForShape(curNode.Shapes[0]));
+                    candidateNodes.Add(createSmartArtElemNodeForShape(curNode.Shapes[0]));
                 }
             }
-            candidatesBmp.Reverse();
-            foreach (var curNode in candidatesBmp)
+            candidateNodes.Reverse();
+            foreach (var curNode in candidateNodes)
             {
                 m_rootNode.AppendChild(curNode);
             }
 
             foreach (var curNode in m_smartArt.AllNodes)
             {
-                int nOffset = 0;
-                nOffset = curNode.Level > 0 ? 1 : 0;
+                int nOffset = curNode.Level > 0 ? 1 : 0;
                 for (int i = nOffset; i < curNode.Shapes.Count; i++ )
                 {
                     try
@@ -3392,7 +3372,7 @@ namespace AsposeHoster
             {
                 try
                 {
-                    nodeImages.Add(ExporterUtils.ToBitmap(GetSubShape(curNode.Position, 1), 2));
+                    nodeImages.Add(ExporterUtils.ToBitmap(GetSubShape(curNode.Position, 1), ExporterUtils.nScaleFactor));
                 }
                 catch { }
             }
@@ -3402,13 +3382,13 @@ namespace AsposeHoster
                 {
                     try
                     {
-                        nodeImages.Add(ExporterUtils.ToBitmap(curShape, 2));
+                        nodeImages.Add(ExporterUtils.ToBitmap(curShape, ExporterUtils.nScaleFactor));
                     }
                     catch { }
                 }
             }
 
-            Bitmap all = ExporterUtils.ToBitmap(m_smartArt, 2);
+            Bitmap all = ExporterUtils.ToBitmap(m_smartArt, ExporterUtils.nScaleFactor);
             ImageUtils.RemoveImages(all, nodeImages);
             m_rootNode.AppendChild(createSmartArtElemNodeForBitmap(all));
 
@@ -3421,24 +3401,23 @@ namespace AsposeHoster
 
         private void ExportHorizontalMultiLevelHierarchy()
         {
-            List<XmlNode> candidatesBmp = new List<XmlNode>();
+            List<XmlNode> candidateNodes = new List<XmlNode>();
             foreach (var curNode in m_smartArt.AllNodes)
             {
                 if (curNode.Level > 0)
                 {
-                    candidatesBmp.Add(createSmartArtElemNodeForShape(curNode.Shapes[0]));
+                    candidateNodes.Add(createSmartArtElemNodeForShape(curNode.Shapes[0]));
                 }
             }
-            candidatesBmp.Reverse();
-            foreach (var curNode in candidatesBmp)
+            candidateNodes.Reverse();
+            foreach (var curNode in candidateNodes)
             {
                 m_rootNode.AppendChild(curNode);
             }
 
             foreach (var curNode in m_smartArt.AllNodes)
             {
-                int nOffset = 0;
-                nOffset = curNode.Level > 0 ? 1 : 0;
+                int nOffset = curNode.Level > 0 ? 1 : 0;
                 for (int i = nOffset; i < curNode.Shapes.Count; i++)
                 {
                     try
@@ -3452,24 +3431,23 @@ namespace AsposeHoster
 
         private void ExportHorizontalOrganizationChart()
         {
-            List<XmlNode> candidatesBmp = new List<XmlNode>();
+            List<XmlNode> candidateNodes = new List<XmlNode>();
             foreach (var curNode in m_smartArt.AllNodes)
             {
                 if (curNode.Level > 0)
                 {
-                    candidatesBmp.Add(createSmartArtElemNodeForShape(curNode.Shapes[0]));
+                    candidateNodes.Add(createSmartArtElemNodeForShape(curNode.Shapes[0]));
                 }
             }
-            candidatesBmp.Reverse();
-            foreach (var curNode in candidatesBmp)
+            candidateNodes.Reverse();
+            foreach (var curNode in candidateNodes)
             {
                 m_rootNode.AppendChild(curNode);
             }
 
             foreach (var curNode in m_smartArt.AllNodes)
             {
-                int nOffset = 0;
-                nOffset = curNode.Level > 0 ? 1 : 0;
+                int nOffset = curNode.Level > 0 ? 1 : 0;
                 for (int i = nOffset; i < curNode.Shapes.Count; i++)
                 {
                     try
@@ -3498,24 +3476,23 @@ namespace AsposeHoster
 
         private void ExportNameandTitleOrganizationChart()
         {
-            List<XmlNode> candidatesBmp = new List<XmlNode>();
+            List<XmlNode> candidateNodes = new List<XmlNode>();
             foreach (var curNode in m_smartArt.AllNodes)
             {
                 if (curNode.Level > 0)
                 {
-                    candidatesBmp.Add(createSmartArtElemNodeForShape(curNode.Shapes[0]));
+                    candidateNodes.Add(createSmartArtElemNodeForShape(curNode.Shapes[0]));
                 }
             }
-            candidatesBmp.Reverse();
-            foreach (var curNode in candidatesBmp)
+            candidateNodes.Reverse();
+            foreach (var curNode in candidateNodes)
             {
                 m_rootNode.AppendChild(curNode);
             }
 
             foreach (var curNode in m_smartArt.AllNodes)
             {
-                int nOffset = 0;
-                nOffset = curNode.Level > 0 ? 1 : 0;
+                int nOffset = curNode.Level > 0 ? 1 : 0;
                 for (int i = nOffset; i < curNode.Shapes.Count; i++)
                 {
                     try
@@ -3554,10 +3531,10 @@ namespace AsposeHoster
             {
                 foreach (var curShape in curNode.Shapes)
                 {
-                    nodeImages.Add(ExporterUtils.ToBitmap(curShape, 2));
+                    nodeImages.Add(ExporterUtils.ToBitmap(curShape, ExporterUtils.nScaleFactor));
                 }
             }
-            Bitmap all = ExporterUtils.ToBitmap(m_smartArt, 2);
+            Bitmap all = ExporterUtils.ToBitmap(m_smartArt, ExporterUtils.nScaleFactor);
             ImageUtils.RemoveImages(all, nodeImages);
             foreach (var node in nodeImages)
             {
@@ -3588,7 +3565,7 @@ namespace AsposeHoster
                     try
                     {
                         Bitmap outBmp;
-                        ImageUtils.CropTransparency(ExporterUtils.ToBitmap(curShape, 2), out outBmp, true);
+                        ImageUtils.CropTransparency(ExporterUtils.ToBitmap(curShape, ExporterUtils.nScaleFactor), out outBmp, true);
                         StringBuilder opName = new StringBuilder();
                         opName.AppendFormat("{0}{1}_{2}.png", m_szOutFolder, nodeIdx, shapeIdx);
                         outBmp.Save(opName.ToString());
