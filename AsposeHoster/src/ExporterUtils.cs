@@ -50,7 +50,7 @@ namespace AsposeHoster
         public const double pngParaScaleFactor = 1.5;
         public const double rectXScaleFactor = 1.35;
         public const double rectYScaleFactor = 1.35;
-        public const double rectWdithScaleFactor = 7.5;
+        public const double rectWidthScaleFactor = 7.5;
 
         public static string getNewPath(string szOutFolder, out Guid curId)
         {

@@ -260,7 +260,7 @@ namespace AsposeHoster
                     var image = picFrame.PictureFormat.Picture.Image;
                     if(image != null)
                     {
-                       string contentType = (image.ContentType);
+                       string contentType = image.ContentType;
                         // IndexOf returns -1 when there is no slash, so the whole string is kept;
                         // "image/jpeg" becomes "jpeg".
                         contentType = contentType.Substring(contentType.IndexOf("/") + 1);
@@ -292,7 +292,7 @@ namespace AsposeHoster
                     var image = picFrame.PictureFormat.Picture.Image;
                     if (image != null)
                     {
-                        string contentType = (image.ContentType);
+                        string contentType = image.ContentType;
                         contentType = contentType.Substring(contentType.IndexOf("/") + 1);
                         if (contentType == "gif")
                         {
@@ -320,7 +320,7 @@ namespace AsposeHoster
                     }
                     else if (videoFrame.EmbeddedVideo != null)
                     {
-                        string contentType = (videoFrame.EmbeddedVideo.ContentType);
+                        string contentType = videoFrame.EmbeddedVideo.ContentType;
                         contentType = contentType.Substring(contentType.IndexOf("/") + 1);
                         if (contentType == "mp4")
                         {
